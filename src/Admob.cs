@@ -1,0 +1,48 @@
+using System;
+using GoogleMobileAds.Api;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Admob : MonoBehaviour
+{
+    private AdRequest requestFront;
+    private InterstitialAd interstitial;
+    int ads;
+    void Start()
+    {
+        if (this.interstitial == null)
+        {
+            AdRequest.Builder request1 = new AdRequest.Builder();
+            requestFront = request1.Build();
+            this.interstitial = new InterstitialAd("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
+
+            this.interstitial.AdClosed += EventAdClose;
+            this.interstitial.LoadAd(requestFront);
+        }              
+    }
+
+    public void OnClickAdmobFullAds()
+    {
+        // Clicks count only while an ad is loaded, and the count persists under PlayerPrefs key
+        // "ad", so it carries across sessions.
+        if (this.interstitial.IsLoaded())
+        {
+            ads = PlayerPrefs.GetInt("ad",0);
+            ads++;
+            PlayerPrefs.SetInt("ad", ads);
+            // Only the 22nd counted click shows the ad, then the count restarts at 0.
+            if (ads == 22)
+            {
+                this.interstitial.Show();
+                ads = 0;
+                PlayerPrefs.SetInt("ad", ads);
+                this.interstitial.Destroy();
+            }
+        }
+    }
+
+    private void EventAdClose(object sender, System.EventArgs args)
+    {
+        this.interstitial.LoadAd(requestFront);
+    }
+}
