@@ -370,35 +370,35 @@ public class TextEvt_city : MonoBehaviour
             PlayerPrefs.SetInt("like", like);
             sld_like.value = like;
 
-            upgrade_park.heart = PlayerPrefs.GetInt("coin", 0);
+            upgrade.heart = PlayerPrefs.GetInt("coin", 0);
             // Coins per chat by level: 0→2, 1→3, 2→4, 3→5, 4 and up→7. For example, level 2 with
             // flower at 10 gives 4 + 1 = 5 coins.
             switch (PlayerPrefs.GetInt("likelv", 0))
             {
                 case 0:
-                    upgrade_park.heart += 2;
+                    upgrade.heart += 2;
                     break;
                 case 1:
-                    upgrade_park.heart += 3;
+                    upgrade.heart += 3;
                     break;
                 case 2:
-                    upgrade_park.heart += 4;
+                    upgrade.heart += 4;
                     break;
                 case 3:
-                    upgrade_park.heart += 5;
+                    upgrade.heart += 5;
                     break;
                 case 4:
-                    upgrade_park.heart += 7;
+                    upgrade.heart += 7;
                     break;
                 default:
-                    upgrade_park.heart += 7;
+                    upgrade.heart += 7;
                     break;
             }
             if (PlayerPrefs.GetInt("flower", 0) == 10)
             {
-                upgrade_park.heart++;
+                upgrade.heart++;
             }
-            PlayerPrefs.SetInt("coin", upgrade_park.heart);
+            PlayerPrefs.SetInt("coin", upgrade.heart);
 
             setActiveFalse();
 

@@ -118,7 +118,7 @@ public class TextEvt_park : MonoBehaviour {
 	/// becomes one entry, with fields split on '/'.
 	/// </summary>
 	void Start () {
-		upgrade_park.heart = PlayerPrefs.GetInt ("coin", 0);
+		upgrade.heart = PlayerPrefs.GetInt ("coin", 0);
 		txt_likeLv.gameObject.SetActive (true);
 		like = PlayerPrefs.GetInt ("like", 0);
 		txtFile = Resources.Load("talkOut") as TextAsset;
@@ -224,32 +224,32 @@ public class TextEvt_park : MonoBehaviour {
 		PlayerPrefs.SetInt ("like", like);
 		sld_like.value = like;
 
-		upgrade_park.heart = PlayerPrefs.GetInt ("coin", 0);
+		upgrade.heart = PlayerPrefs.GetInt ("coin", 0);
 		switch (PlayerPrefs.GetInt ("likelv", 0)) {
 		case 0:
-			upgrade_park.heart += 2;
+			upgrade.heart += 2;
 			break;
 		case 1:
-			upgrade_park.heart += 3;
+			upgrade.heart += 3;
 			break;
 		case 2:
-			upgrade_park.heart += 4;
+			upgrade.heart += 4;
 			break;
 		case 3:
-			upgrade_park.heart += 5;
+			upgrade.heart += 5;
 			break;
 		case 4:
-			upgrade_park.heart += 7;
+			upgrade.heart += 7;
 			break;
 		default:
-			upgrade_park.heart += 7;
+			upgrade.heart += 7;
 			break;
 		}
 		//게시판의 별빛 꽃을 받아왔는가 그렇다면 마음을 1 추가해준다.
 		if (PlayerPrefs.GetInt ("flower", 0) == 10) {
-			upgrade_park.heart++;
+			upgrade.heart++;
 		}
-		PlayerPrefs.SetInt ("coin", upgrade_park.heart);
+		PlayerPrefs.SetInt ("coin", upgrade.heart);
 
 		setActiveFalse ();
 
@@ -522,8 +522,8 @@ public class TextEvt_park : MonoBehaviour {
 			// static heart.
 			if (PlayerPrefs.GetInt ("coin", 0) >= 50) {
 				catHeartImg.SetActive (true);
-				upgrade_park.heart -= 50;
-				PlayerPrefs.SetInt ("coin", upgrade_park.heart);
+				upgrade.heart -= 50;
+				PlayerPrefs.SetInt ("coin", upgrade.heart);
 				seedTxt.SetActive (false);
 				PlayerPrefs.SetInt ("catlike", PlayerPrefs.GetInt ("catlike", 0) + 1);
 				setActiveTrue ();
@@ -580,8 +580,8 @@ public class TextEvt_park : MonoBehaviour {
 			return;
 		}
 		if (PlayerPrefs.GetInt ("coin", 0) >= 50) {
-			upgrade_park.heart -= 50;
-			PlayerPrefs.SetInt ("coin", upgrade_park.heart);
+			upgrade.heart -= 50;
+			PlayerPrefs.SetInt ("coin", upgrade.heart);
 			PlayerPrefs.SetInt ("dalgona", PlayerPrefs.GetInt ("dalgona", 0) + 1);
 			TextEvt.like = PlayerPrefs.GetInt ("like", 0);
 			TextEvt.like += 10;

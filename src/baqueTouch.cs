@@ -27,7 +27,7 @@ public class baqueTouch : MonoBehaviour {
 			upgrade.rain = PlayerPrefs.GetInt ("rain", 0);
 			upgrade.heart += 3;
 			upgrade.rain += 25;
-			wepMaker.baqueShow = 0;
+			wepMaker_park.baqueShow = 0;
 			if (wepMaker_park.leafShow == 1) {
 				upgrade.heart -= 3;
 				upgrade.rain += 25;

@@ -27,7 +27,7 @@ public class wepTouch : MonoBehaviour {
 			if(PlayerPrefs.GetInt("soundmute",0)==0){
 				se_touch.Play();
 			}
-			wepMaker.wepShow=0;
+			wepMaker_park.wepShow=0;
 			// Setting wepShow to 0 makes wepMaker_park count the pickup and move it off-screen.
 			wepMaker_park.wepShow = 0;
 			a = 0;

@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Plays Unity's part for the scripts: opens the first scene, runs frames at 60 a second, hands typed
+/// presses and taps to their handlers and prints what changed on screen.
+/// </summary>
+public static class Game
+{
+    public const string firstScene = "Loding";
+    static readonly Dictionary<GameObject, string[]> before = new Dictionary<GameObject, string[]>();
+
+    public static void Main(string[] args)
+    {
+        Start(args.Length > 0 ? args[0] : "playerprefs.txt");
+        string line;
+        while (!Application.quitting && (line = Console.ReadLine()) != null && line.Trim() != "quit")
+        {
+            Run(line.Trim());
+        }
+        Application.Quit();
+    }
+
+    public static void Start(string prefsFile)
+    {
+        Application.quitting = false;
+        PlayerPrefs.Open(prefsFile);
+        PlayerLoop.sceneBuilder = name =>
+        {
+            Scenes.Build(name);
+            Console.WriteLine("scene: " + name);
+            foreach (GameObject gameObject in PlayerLoop.objects)
+            {
+                before[gameObject] = State(gameObject);
+            }
+        };
+        PlayerLoop.Load(firstScene);
+    }
+
+    /// <summary>Runs one typed command and prints the changes it made on screen.</summary>
+    public static void Run(string command)
+    {
+        string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
+        {
+            return;
+        }
+        if (words[0] == "look")
+        {
+            foreach (GameObject gameObject in PlayerLoop.objects.Where(gameObject => gameObject.activeSelf))
+            {
+                string[] state = State(gameObject);
+                Console.WriteLine(gameObject.name + string.Concat(state.Skip(1).Where(part => part != null).Select(part => " " + part)));
+            }
+            return;
+        }
+        foreach (GameObject gameObject in PlayerLoop.objects)
+        {
+            before[gameObject] = State(gameObject);
+        }
+        try
+        {
+            if (words[0] == "wait")
+            {
+                for (int frames = (int)Math.Round(double.Parse(words[1]) / PlayerLoop.frameTime); frames > 0 && !Application.quitting; frames--)
+                {
+                    PlayerLoop.Frame();
+                }
+            }
+            else
+            {
+                if (words[0] == "tap")
+                {
+                    PlayerLoop.Call(Script(words[1]), "OnMouseDown");
+                }
+                else if (words[0] == "key")
+                {
+                    PlayerLoop.escapeDown = words[1] == "escape";
+                }
+                else
+                {
+                    string[] parts = words[0].Split('.');
+                    MonoBehaviour script = Script(parts[0]);
+                    script.GetType().GetMethod(parts[1], BindingFlags.Instance | BindingFlags.Public).Invoke(script, null);
+                }
+                PlayerLoop.Frame();
+            }
+        }
+        catch (Exception e)
+        {
+            Exception cause = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+            PlayerLoop.errors.Add(command + ": " + cause.GetType().Name + ": " + cause.Message);
+        }
+        foreach (string error in PlayerLoop.errors.Distinct())
+        {
+            Console.WriteLine("error: " + error);
+        }
+        PlayerLoop.errors.Clear();
+        foreach (GameObject gameObject in PlayerLoop.objects)
+        {
+            string[] now = State(gameObject);
+            string[] was = before.TryGetValue(gameObject, out string[] seen) ? seen : new string[now.Length];
+            for (int i = 0; i < now.Length; i++)
+            {
+                if (now[i] != was[i])
+                {
+                    Console.WriteLine(i == 0 ? now[0] + gameObject.name : gameObject.name + " " + (now[i] ?? "none"));
+                }
+            }
+        }
+        before.Clear();
+    }
+
+    public static MonoBehaviour Script(string name)
+    {
+        return PlayerLoop.Behaviours().First(behaviour => behaviour.GetType().Name == name);
+    }
+
+    public static GameObject Find(string name)
+    {
+        return PlayerLoop.objects.First(gameObject => gameObject.name == name);
+    }
+
+    /// <summary>What the screen shows of an object: shown or hidden, text, sprite, slider and button.</summary>
+    static string[] State(GameObject gameObject)
+    {
+        string[] state = { gameObject.activeSelf ? "+ " : "- ", null, null, null, null };
+        foreach (Component component in gameObject.components)
+        {
+            switch (component)
+            {
+                case Text text:
+                    state[1] = "\"" + text.text.Replace("\n", "\\n") + "\"";
+                    break;
+                case Image image:
+                    state[2] = "[" + image.sprite?.name + "]";
+                    break;
+                case SpriteRenderer renderer:
+                    state[2] = "[" + renderer.sprite?.name + "]";
+                    break;
+                case Slider slider:
+                    state[3] = "slider " + slider.value + "/" + slider.maxValue;
+                    break;
+                case Button button:
+                    state[4] = button.interactable ? "(button on)" : "(button off)";
+                    break;
+            }
+        }
+        return state;
+    }
+}

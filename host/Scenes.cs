@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Builds a scene from src/Scenes/&lt;name&gt;.txt as the editor would: the scripts placed in it,
+/// their Inspector values, and one shared object for each engine-type field, named after the field.
+/// Lines: "scripts: A B", "hidden: a b", "Script.field = value" (an array's length, its
+/// comma-separated numbers or names, or the object a field points at).
+/// </summary>
+public static class Scenes
+{
+    public static void Build(string name)
+    {
+        List<string> scripts = new List<string>();
+        List<string> hidden = new List<string>();
+        Dictionary<string, string> values = new Dictionary<string, string>();
+        foreach (string raw in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Scenes", name + ".txt")))
+        {
+            string line = raw.Trim();
+            if (line.StartsWith("#"))
+            {
+                continue;
+            }
+            if (line.StartsWith("scripts:"))
+            {
+                scripts.AddRange(Words(line.Substring(8)));
+            }
+            else if (line.StartsWith("hidden:"))
+            {
+                hidden.AddRange(Words(line.Substring(7)));
+            }
+            else if (line.Contains('='))
+            {
+                values[line.Split('=')[0].Trim()] = line.Substring(line.IndexOf('=') + 1).Trim();
+            }
+        }
+
+        Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
+        GameObject Named(string objectName)
+        {
+            if (!objects.TryGetValue(objectName, out GameObject found))
+            {
+                found = objects[objectName] = new GameObject(objectName);
+            }
+            return found;
+        }
+        object Part(Type type, string objectName)
+        {
+            if (type == typeof(GameObject))
+            {
+                return Named(objectName);
+            }
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                GameObject owner = Named(objectName);
+                return owner.components.FirstOrDefault(type.IsInstanceOfType) ?? owner.AddComponent(type);
+            }
+            Object asset = (Object)Activator.CreateInstance(type);
+            asset.name = objectName;
+            return asset;
+        }
+
+        List<MonoBehaviour> placed = new List<MonoBehaviour>();
+        foreach (string script in scripts)
+        {
+            placed.Add((MonoBehaviour)Named(script).AddComponent(typeof(upgrade).Assembly.GetType(script)));
+        }
+        foreach (MonoBehaviour behaviour in placed)
+        {
+            foreach (FieldInfo field in behaviour.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null)
+                {
+                    continue;
+                }
+                values.TryGetValue(behaviour.GetType().Name + "." + field.Name, out string value);
+                Type type = field.FieldType;
+                if (type == typeof(int[]))
+                {
+                    field.SetValue(behaviour, List(value).Select(int.Parse).ToArray());
+                }
+                else if (type == typeof(string[]))
+                {
+                    field.SetValue(behaviour, List(value).ToArray());
+                }
+                else if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
+                {
+                    Array array = Array.CreateInstance(type.GetElementType(), value == null ? 0 : int.Parse(value, CultureInfo.InvariantCulture));
+                    for (int i = 0; i < array.Length; i++)
+                    {
+                        array.SetValue(Part(type.GetElementType(), field.Name + "[" + i + "]"), i);
+                    }
+                    field.SetValue(behaviour, array);
+                }
+                else if (typeof(Object).IsAssignableFrom(type))
+                {
+                    field.SetValue(behaviour, Part(type, value ?? field.Name));
+                }
+            }
+        }
+        foreach (string objectName in hidden)
+        {
+            Named(objectName).SetActive(false);
+        }
+    }
+
+    static string[] Words(string text) => text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+
+    static IEnumerable<string> List(string text) => (text ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Select(item => item.Trim());
+}
