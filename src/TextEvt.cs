@@ -1438,9 +1438,8 @@ public class TextEvt : MonoBehaviour
             textActiveTrueF();
             itemCK = 6;
             iseTalkStr = " "; // Null값 공백 초기화
-            // iseNum resets at 10 but the branch allows 0..8. At 9 the else branch resets it
-            // without starting the coroutine.
-            if (iseNum == 10)
+            // iseNum cycles 0..8, so every tap starts the coroutine.
+            if (iseNum == 9)
             {
                 iseNum = 0;
             }

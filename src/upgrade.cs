@@ -1206,12 +1206,12 @@ public class upgrade : MonoBehaviour
                 txt_light[2].text = cost_light[item_num * 2 + 1].ToString();
                 txt_light[3].text = cost_light[item_num * 2].ToString();
 
-                // At MAX, both light switch images are hidden.
+                // At MAX, both light switch images are shown, as Movebtn.Start shows them from 2.
                 if (item_num >= 2)
                 {
                     txt_light[0].text = "Lv.MAX";
-                    switchImg.SetActive(false);
-                    switchImgNoSlp.SetActive(false);
+                    switchImg.SetActive(true);
+                    switchImgNoSlp.SetActive(true);
                 }
             }
             else

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -10,13 +12,35 @@ using Xunit;
 static class Play
 {
     public static StringWriter output;
+    static string file;
+    /// <summary>The scripts' static fields as a fresh start has them, put back for every game.</summary>
+    static readonly List<(FieldInfo field, object value)> statics = new List<(FieldInfo, object)>();
 
-    /// <summary>Opens the first scene with these saved values, then runs a second of frames.</summary>
-    public static void Start(params (string key, object value)[] saved)
+    static Play()
     {
+        foreach (Type type in typeof(upgrade).Assembly.GetTypes())
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!field.IsInitOnly && !field.IsLiteral)
+                {
+                    statics.Add((field, field.GetValue(null)));
+                }
+            }
+        }
+    }
+
+    /// <summary>Starts a new game in the room with these saved values.</summary>
+    public static void Start(params (string key, object value)[] saved) => Open("Main", saved);
+
+    /// <summary>Opens the first scene, or the one named, with these saved values, then runs 0.6 s of frames.</summary>
+    public static void Open(string scene, params (string key, object value)[] saved)
+    {
+        Fresh();
         output = new StringWriter();
         Console.SetOut(output);
-        Game.Start(Path.GetTempFileName());
+        file = Path.GetTempFileName();
+        Game.Start(file);
         foreach ((string key, object value) in saved)
         {
             if (value is string text)
@@ -28,6 +52,27 @@ static class Play
                 PlayerPrefs.SetInt(key, (int)value);
             }
         }
+        if (scene != "Main")
+        {
+            PlayerLoop.Load(scene);
+        }
+        Game.Run("wait 0.6");
+    }
+
+    /// <summary>Puts the scripts' static fields back as a new process has them.</summary>
+    public static void Fresh()
+    {
+        foreach ((FieldInfo field, object value) in statics)
+        {
+            field.SetValue(null, value);
+        }
+    }
+
+    /// <summary>Quits as the game does and starts it again on the same saved game.</summary>
+    public static void Restart()
+    {
+        Application.Quit();
+        Game.Start(file);
         Game.Run("wait 1");
     }
 
@@ -46,6 +91,8 @@ static class Play
     public static string Text(string name) => Game.Find(name).GetComponent<Text>().text;
 
     public static bool Shown(string name) => Game.Find(name).activeSelf;
+
+    public static bool Enabled(string name) => Game.Find(name).GetComponent<Button>().interactable;
 
     public static string Sprite(string name) => Game.Find(name).GetComponent<SpriteRenderer>().sprite?.name;
 
