@@ -376,6 +376,7 @@ namespace UnityEngine
 
         public static void Load(string name)
         {
+            pendingScene = null;
             objects.Clear();
             scene = name;
             sceneBuilder(name);
@@ -419,10 +420,8 @@ namespace UnityEngine
             escapeDown = false;
             if (pendingScene != null)
             {
-                string name = pendingScene;
                 AsyncOperation load = pendingLoad;
-                pendingScene = null;
-                Load(name);
+                Load(pendingScene);
                 load.isDone = true;
             }
         }
