@@ -58,8 +58,7 @@ public static class Scenes
             }
             if (typeof(Component).IsAssignableFrom(type))
             {
-                GameObject owner = Named(objectName);
-                return owner.components.FirstOrDefault(type.IsInstanceOfType) ?? owner.AddComponent(type);
+                return Named(objectName).GetComponent(type);
             }
             Object asset = (Object)Activator.CreateInstance(type);
             asset.name = objectName;

@@ -43,14 +43,19 @@ namespace UnityEngine
         /// <summary>The scene's objects carry the components the scripts use: the first call makes it.</summary>
         public T GetComponent<T>() where T : Component
         {
+            return (T)GetComponent(typeof(T));
+        }
+
+        public Component GetComponent(Type type)
+        {
             foreach (Component component in components)
             {
-                if (component is T found)
+                if (type.IsInstanceOfType(component))
                 {
-                    return found;
+                    return component;
                 }
             }
-            return (T)AddComponent(typeof(T));
+            return AddComponent(type);
         }
     }
 
@@ -102,7 +107,7 @@ namespace UnityEngine
 
         public void Step()
         {
-            done = true;
+            done = true; // stays done if the body throws
             done = !body.MoveNext();
             if (done)
             {
