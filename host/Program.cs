@@ -62,7 +62,7 @@ public static class Game
         {
             before[gameObject] = State(gameObject);
         }
-        try
+        PlayerLoop.Guard(() =>
         {
             if (words[0] == "wait")
             {
@@ -89,12 +89,7 @@ public static class Game
                 }
                 PlayerLoop.Frame();
             }
-        }
-        catch (Exception e)
-        {
-            Exception cause = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
-            PlayerLoop.errors.Add(command + ": " + cause.GetType().Name + ": " + cause.Message);
-        }
+        }, command);
         foreach (string error in PlayerLoop.errors.Distinct())
         {
             Console.WriteLine("error: " + error);

@@ -441,7 +441,8 @@ namespace UnityEngine
             }
         }
 
-        static void Guard(Action action, string where)
+        /// <summary>Runs a step of the game; what it throws is kept as an error and the game goes on.</summary>
+        public static void Guard(Action action, string where)
         {
             try
             {
