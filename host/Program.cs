@@ -33,10 +33,7 @@ public static class Game
         {
             Scenes.Build(name);
             Console.WriteLine("scene: " + name);
-            foreach (GameObject gameObject in PlayerLoop.objects)
-            {
-                before[gameObject] = State(gameObject);
-            }
+            Remember();
         };
         PlayerLoop.Load(firstScene);
     }
@@ -58,10 +55,7 @@ public static class Game
             }
             return;
         }
-        foreach (GameObject gameObject in PlayerLoop.objects)
-        {
-            before[gameObject] = State(gameObject);
-        }
+        Remember();
         PlayerLoop.Guard(() =>
         {
             if (words[0] == "wait")
@@ -108,6 +102,15 @@ public static class Game
             }
         }
         before.Clear();
+    }
+
+    /// <summary>Notes what each object shows now, so that the next command prints only what it changed.</summary>
+    static void Remember()
+    {
+        foreach (GameObject gameObject in PlayerLoop.objects)
+        {
+            before[gameObject] = State(gameObject);
+        }
     }
 
     public static MonoBehaviour Script(string name)
