@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -7,7 +8,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Plays Unity's part for the scripts: opens the first scene, runs frames at 60 a second, hands typed
-/// presses and taps to their handlers and prints what changed on screen.
+/// presses and taps to their handlers and prints what changed on screen. The camera sees x -8.9..8.9
+/// and y -5..5 (16:9, 10 units high): a tap reaches only an object in that view.
 /// </summary>
 public static class Game
 {
@@ -69,7 +71,16 @@ public static class Game
             {
                 if (words[0] == "tap")
                 {
-                    PlayerLoop.Call(Script(words[1]), "OnMouseDown");
+                    MonoBehaviour script = Script(words[1]);
+                    Vector3 place = script.transform.position;
+                    if (Math.Abs(place.x) <= 8.9f && Math.Abs(place.y) <= 5f)
+                    {
+                        PlayerLoop.Call(script, "OnMouseDown");
+                    }
+                    else
+                    {
+                        Console.WriteLine("nothing to tap: " + words[1]);
+                    }
                 }
                 else if (words[0] == "key")
                 {
@@ -123,10 +134,17 @@ public static class Game
         return PlayerLoop.objects.First(gameObject => gameObject.name == name);
     }
 
-    /// <summary>What the screen shows of an object: shown or hidden, text, sprite, slider and button.</summary>
+    /// <summary>What the screen shows of an object: shown or hidden, text, sprite, slider, button, place and turn.</summary>
     static string[] State(GameObject gameObject)
     {
-        string[] state = { gameObject.activeSelf ? "+ " : "- ", null, null, null, null };
+        Vector3 place = gameObject.transform.position;
+        float turn = gameObject.transform.rotation.y;
+        string[] state =
+        {
+            gameObject.activeSelf ? "+ " : "- ", null, null, null, null,
+            place.x != 0f || place.y != 0f ? "at " + place.x.ToString("0.0", CultureInfo.InvariantCulture) + "," + place.y.ToString("0.0", CultureInfo.InvariantCulture) : null,
+            turn != 0f ? "turned " + turn.ToString(CultureInfo.InvariantCulture) : null,
+        };
         foreach (Component component in gameObject.components)
         {
             switch (component)

@@ -5,13 +5,16 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
 /// <summary>
 /// Builds a scene from src/Scenes/&lt;name&gt;.txt as the editor would: the scripts placed in it,
 /// their Inspector values, and one shared object for each engine-type field, named after the field.
-/// Lines: "scripts: A B", "hidden: a b", "Script.field = value" (an array's length, its
-/// comma-separated numbers or names, or the object a field points at).
+/// Lines: "scripts: A B", "hidden: a b", "off: a b" (buttons that start off),
+/// "at: a x,y b x,y" (starting places), "Script.field = value" (an array's length, its
+/// comma-separated numbers or names, or the object a field points at), "text = words" (a Text's
+/// starting words).
 /// </summary>
 public static class Scenes
 {
@@ -19,6 +22,8 @@ public static class Scenes
     {
         List<string> scripts = new List<string>();
         List<string> hidden = new List<string>();
+        List<string> off = new List<string>();
+        List<string> places = new List<string>();
         Dictionary<string, string> values = new Dictionary<string, string>();
         foreach (string raw in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Scenes", name + ".txt")))
         {
@@ -34,6 +39,14 @@ public static class Scenes
             else if (line.StartsWith("hidden:"))
             {
                 hidden.AddRange(Words(line.Substring(7)));
+            }
+            else if (line.StartsWith("off:"))
+            {
+                off.AddRange(Words(line.Substring(4)));
+            }
+            else if (line.StartsWith("at:"))
+            {
+                places.AddRange(Words(line.Substring(3)));
             }
             else if (line.Contains('='))
             {
@@ -106,6 +119,19 @@ public static class Scenes
         foreach (string objectName in hidden)
         {
             Named(objectName).SetActive(false);
+        }
+        foreach (string objectName in off)
+        {
+            Named(objectName).GetComponent<Button>().interactable = false;
+        }
+        for (int i = 0; i + 1 < places.Count; i += 2)
+        {
+            float[] place = List(places[i + 1]).Select(number => float.Parse(number, CultureInfo.InvariantCulture)).ToArray();
+            Named(places[i]).transform.position = new Vector3(place[0], place[1], 0f);
+        }
+        foreach (KeyValuePair<string, string> text in values.Where(pair => !pair.Key.Contains('.')))
+        {
+            Named(text.Key).GetComponent<Text>().text = text.Value;
         }
     }
 

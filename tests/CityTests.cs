@@ -48,6 +48,7 @@ public class CityTests
     {
         Play.Open("City", ("coin", 900), ("rain", 60000), ("sleep", 1), ("light", 2), ("coll3", 1));
         Assert.Equal("품절", Play.Text("txt_today[13]"));
+        Assert.Equal(("유리 구슬", "20000", "250"), (Play.Text("txt_today[5]"), Play.Text("txt_today[6]"), Play.Text("txt_today[7]")));
         Play.Run("upgrade_city.upSleep", "upgrade_city.upLight", "upgrade_city.upDesk");
         Assert.Equal((2, 3, 1), (Play.Saved("sleep"), Play.Saved("light"), Play.Saved("desk")));
         Assert.Equal(("Lv.1", "폭신한 이불", "14000", "160"), (Play.Text("txt_sleep[0]"), Play.Text("txt_sleep[1]"), Play.Text("txt_sleep[2]"), Play.Text("txt_sleep[3]")));
@@ -64,7 +65,10 @@ public class CityTests
 
         Play.Open("City", ("talk", 0), ("SaveLastTime", Play.Ago(11)));
         Assert.Equal("2", Play.Text("talkNum"));
-        Assert.True(Play.Enabled("btn_text"));
+        Assert.True(Play.Enabled("talkBtn"));
+        Play.Open("City", ("talk", 1), ("SaveLastTime", Play.Ago(1)));
+        Play.Run("upgrade_city.talkBtn");
+        Assert.False(Play.Enabled("talkBtn"));
 
         Play.Open("City", ("coin", 900), ("rain", 60000));
         Play.Run("upgrade_city.upSleep");
@@ -77,8 +81,8 @@ public class CityTests
     [Fact]
     public void CityPanelsDoorExitAndTheWayHomeWithTheRain()
     {
-        Play.Open("City", ("coin", 300), ("rain", 1000), ("gocitysuccess", 1));
-        Assert.Equal((200, 2), (Play.Saved("coin"), Play.Saved("scene")));
+        Play.Open("City", ("coin", 600), ("rain", 16000), ("gocitysuccess", 1));
+        Assert.Equal((500, 2), (Play.Saved("coin"), Play.Saved("scene")));
         Play.Run("Movebtn_city.setActiveHelp");
         Assert.True(!Play.Shown("helpImgBtn") && !Play.Shown("btn_close"));
         Play.Run("Movebtn_city.menuOpen", "Movebtn_city.infoOpen");
@@ -99,27 +103,27 @@ public class CityTests
         Assert.True(Play.Shown("noendBtn"));
         Play.Run("TextEvt_city.closeNoEnd", "Movebtn_city.ausureGoRoom", "Movebtn_city.goRoomNo");
         Assert.True(!Play.Shown("noendBtn") && !Play.Shown("ausureReturnImg"));
-        Play.Run("tap bagTouch", "Movebtn_city.ausureGoRoom", "Movebtn_city.goRoom", "wait 2");
+        Play.Run("upgrade_city.upToday3", "Movebtn_city.ausureGoRoom", "Movebtn_city.goRoom", "wait 2");
         Assert.Equal("Main", PlayerLoop.scene);
-        Assert.Equal(("1025", "203"), (Play.Text("rainNum"), Play.Text("heartNum")));
+        Assert.Equal(("1000", "280"), (Play.Text("rainNum"), Play.Text("heartNum")));
     }
 
     [Fact]
     public void TheTwoFiguresWalkAcrossAndTheLeafFalls()
     {
         Play.Open("City", ("coin", 0), ("rain", 0));
-        float first = Game.Find("silhouette1").transform.position.x;
-        float second = Game.Find("silhouette2").transform.position.x;
-        Play.Run("wait 1");
-        Assert.True(Game.Find("silhouette1").transform.position.x > first && Game.Find("silhouette2").transform.position.x < second);
-        Play.Run("wait 20");
-        Assert.InRange(Game.Find("silhouette1").transform.position.y, -4.61f, -4.39f);
-        Transform leaf = Game.Find("leaf").transform;
-        for (int wait = 0; wait < 600 && wepMaker_city.leafShow != 1; wait++)
+        string opened = Play.output.ToString();
+        (float x, float y)? first = Play.At(opened, "silhouette1");
+        (float x, float y)? second = Play.At(opened, "silhouette2");
+        string walked = Play.Run("wait 1");
+        Assert.True(Play.At(walked, "silhouette1").Value.x > first.Value.x && Play.At(walked, "silhouette2").Value.x < second.Value.x);
+        Assert.InRange(Play.At(walked, "silhouette1").Value.y, -4.6f, -4.4f);
+        (float x, float y)? leaf = Play.At(walked, "bagTouch") ?? Play.At(opened, "bagTouch");
+        for (int wait = 0; wait < 600 && !Play.InView(leaf); wait++)
         {
-            Play.Run("wait 1");
+            leaf = Play.At(Play.Run("wait 1"), "bagTouch");
         }
-        Assert.InRange(leaf.position.x, -7f, 7f);
+        Assert.InRange(leaf.Value.x, -7f, 7f);
         Play.Run("tap bagTouch", "wait 0.1");
         Assert.Equal((3, 25), (Play.Saved("coin"), Play.Saved("rain")));
     }

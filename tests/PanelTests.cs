@@ -69,7 +69,10 @@ public class PanelTests
     [Fact]
     public void SleepIsNightForSixHoursOverARestartThenTheDiaryRewards()
     {
+        Play.Start();
+        Assert.False(Play.Enabled("sleepBtn"));
         Play.Start(("sleep", 1), ("light", 2));
+        Assert.True(Play.Enabled("sleepBtn"));
         Play.Run("Movebtn.sleepOpen", "Movebtn.sleepRealll");
         Assert.True(Play.Shown("sleep") && Play.Shown("sleepRealImg"));
         Play.Run("Movebtn.sleepGo", "Movebtn.sleepClose");
@@ -133,6 +136,8 @@ public class PanelTests
     public void MemosShowOneTextUnderItsTitle()
     {
         Play.Start();
+        Assert.False(Play.Enabled("clockMemoBtn") || Play.Enabled("drawMemoBtn"));
+        Assert.Equal("얼룩진 벽을 칠하고 꽃무늬 벽지를 붙였다.", Play.Text("memo5"));
         string[] memos = { "showBookAllTxt", "showWindowAllTxt", "showSeedAllTxt", "showLightAllTxt", "showWallAllTxt", "showClockAllTxt", "showPictureAllTxt" };
         string[] titles = { "책에 대하여", "창문에 대하여", "씨앗에 대하여", "전등에 대하여", "벽지에 대하여", "시계에 대하여", "그림에 대하여" };
         for (int memo = 0; memo < memos.Length; memo++)
@@ -193,9 +198,12 @@ public class PanelTests
     public void TheBlessCreatureWalksTurnsAndShowsItsBlessing()
     {
         Play.Start();
-        Play.Run("wait 84");
-        Assert.Equal(180f, Game.Find("gobok").transform.rotation.y);
-        Assert.True(Game.Find("gobok").transform.position.x < -4.9f);
+        Assert.Equal((-2.4f, 0f), Play.At(Play.Run("wait 40"), "gobok"));
+        string turned = Play.Run("wait 44");
+        Assert.Contains("gobok turned 180", turned);
+        Assert.Contains("btn_gobok turned 180", turned);
+        Assert.Contains("img_bless turned 180", turned);
+        Assert.Equal((-4.9f, 0f), Play.At(Play.Run("wait 1"), "gobok"));
         Play.Run("gobokee.blessOpen");
         Assert.True(Play.Shown("img_bless"));
         Play.Run("gobokee.blessOpen");

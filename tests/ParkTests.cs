@@ -22,15 +22,19 @@ public class ParkTests
     public void TrashTypesARemarkAndPickingItUpPaysAndCounts()
     {
         Play.Open("Park", ("coin", 10), ("rain", 0), ("trashnum", 24));
-        Play.Run("TextEvt_park.showItemTrash", "wait 2");
+        string shown = Play.output.ToString() + Play.Run("TextEvt_park.showItemTrash", "wait 2");
         Assert.Contains("/쓰레기/" + string.Join("/", Play.Text("talkTxt").Trim().ToCharArray()), System.IO.File.ReadAllText(System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources", "itemTrash.txt")));
-        wepMaker_park maker = (wepMaker_park)Game.Script("wepMaker_park");
-        for (int second = 0; second < 600 && maker.wepRnd != 1; second++)
+        (float x, float y)? dropped = Play.At(shown, "wepTouch");
+        for (int second = 0; second < 600 && !Play.InView(dropped); second++)
         {
-            Play.Run("wait 1");
+            dropped = Play.At(Play.Run("wait 1"), "wepTouch");
         }
+        Assert.InRange(dropped.Value.x, -7f, 7f);
+        Assert.InRange(dropped.Value.y, -4.8f, -3f);
         int counted = Play.Saved("trashnum");
-        Play.Run("tap wepTouch", "wait 0.1");
+        Assert.Equal((-8f, -8f), Play.At(Play.Run("tap wepTouch", "wait 0.02"), "wepTouch"));
+        Assert.Equal((13, 25), (Play.Saved("coin"), Play.Saved("rain")));
+        Assert.Contains("nothing to tap: wepTouch", Play.Run("tap wepTouch", "wait 0.1"));
         Assert.Equal((13, 25), (Play.Saved("coin"), Play.Saved("rain")));
         Assert.Equal(counted + 1, Play.Saved("trashnum"));
         Assert.Equal(counted + 1 >= 25 ? 1 : 0, Play.Saved("trash"));
@@ -97,21 +101,19 @@ public class ParkTests
     {
         Play.Open("Park", ("coin", 10), ("rain", 0));
         wepMaker_park maker = (wepMaker_park)Game.Script("wepMaker_park");
-        Transform baques = Game.Find("baques").transform;
-        for (int second = 0; second < 600 && wepMaker_park.baqueShow == 0; second++)
+        (float x, float y)? passing = null;
+        for (int step = 0; step < 2400 && !Play.InView(passing); step++)
         {
-            Play.Run("wait 1");
+            passing = Play.At(Play.Run("wait 0.5"), "baqueTouch");
         }
-        float x = baques.position.x;
-        Play.Run("wait 1");
-        Assert.True(baques.position.x > x);
+        Assert.True(Play.At(Play.Run("wait 0.5"), "baqueTouch").Value.x > passing.Value.x);
         bool leafOut = wepMaker_park.leafShow == 1 || maker.leafRnd == 1;
-        Play.Run("tap baqueTouch", "wait 0.1");
+        passing = Play.At(Play.Run("tap baqueTouch", "wait 0.02"), "baqueTouch");
+        Assert.Equal((-14.5f, 0f), passing);
         Assert.Equal(leafOut ? (10, 50) : (13, 25), (Play.Saved("coin"), Play.Saved("rain")));
-        Assert.Equal(-14.5f, baques.position.x);
-        for (int second = 0; second < 600 && wepMaker_park.leafShow != 1; second++)
+        for (int step = 0; step < 2400 && (wepMaker_park.leafShow != 1 || !Play.InView(passing)); step++)
         {
-            Play.Run("wait 1");
+            passing = Play.At(Play.Run("wait 0.5"), "baqueTouch") ?? passing;
         }
         int coin = Play.Saved("coin");
         int rain = Play.Saved("rain");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -57,6 +58,7 @@ static class Play
             PlayerLoop.Load(scene);
         }
         Game.Run("wait 0.6");
+        Assert.DoesNotContain("error:", output.ToString());
     }
 
     /// <summary>Puts the scripts' static fields back as a new process has them.</summary>
@@ -87,6 +89,21 @@ static class Play
         Assert.DoesNotContain("error:", output.ToString());
         return output.ToString();
     }
+
+    /// <summary>The last place the host printed for an object ("name at x,y"), or null.</summary>
+    public static (float x, float y)? At(string printed, string name)
+    {
+        MatchCollection places = Regex.Matches(printed, "^" + Regex.Escape(name) + " at (-?[0-9.]+),(-?[0-9.]+)\\r?$", RegexOptions.Multiline);
+        if (places.Count == 0)
+        {
+            return null;
+        }
+        Match last = places[places.Count - 1];
+        return (float.Parse(last.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture), float.Parse(last.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture));
+    }
+
+    /// <summary>Whether a printed place lies in the camera's view, where a tap reaches, rounding aside.</summary>
+    public static bool InView((float x, float y)? place) => place != null && Math.Abs(place.Value.x) < 8.9f && Math.Abs(place.Value.y) < 5f;
 
     public static string Text(string name) => Game.Find(name).GetComponent<Text>().text;
 

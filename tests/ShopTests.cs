@@ -25,6 +25,7 @@ public class ShopTests
     public void OneTimeItemsAndTheLightToItsTopShowWhatTheyUnlock()
     {
         Play.Start(("coin", 800), ("rain", 37000), ("light", 1));
+        Assert.Equal(("Lv.0", "거북이", "8000", "250"), (Play.Text("txt_turtle[0]"), Play.Text("txt_turtle[1]"), Play.Text("txt_turtle[2]"), Play.Text("txt_turtle[3]")));
         Play.Run("upgrade.upTurtle", "upgrade.upSeed", "upgrade.upSleep", "upgrade.upGlass", "upgrade.uplight");
         Assert.True(Play.Shown("turtle") && Play.Shown("seedBtn") && Play.Shown("sleepckBtn"));
         Assert.Equal("Lv.MAX", Play.Text("txt_glass[0]"));
@@ -83,7 +84,9 @@ public class ShopTests
     [Fact]
     public void TopLevelItemsCycleTheirColours()
     {
-        Play.Start(("window", 8), ("wall", 2), ("light", 5), ("sleep", 4), ("clock", 5), ("draw", 9), ("frame", 5), ("book", 9), ("desk", 3), ("flower", 10), ("wallColor", 3));
+        Play.Start(("window", 8), ("wall", 2), ("light", 5), ("sleep", 4), ("clock", 5), ("draw", 9), ("frame", 5), ("book", 9), ("desk", 3), ("flower", 10), ("wallColor", 3),
+            ("rain", 100), ("coin", 0), ("Time", Play.Ago(90)), ("talk", 0), ("SaveLastTime", Play.Ago(11)));
+        Assert.Equal(("550", "2"), (Play.Text("rainNum"), Play.Text("talkNum")));
         Play.Run("upgrade.changeWindowColor", "upgrade.changeRoomColor", "upgrade.changeLightColor", "upgrade.changeSleepColor",
             "upgrade.changeClockColor", "upgrade.changeDrawColor", "upgrade.changeFrameColor", "upgrade.changeBookColor",
             "upgrade.changeDeskColor", "upgrade.changeSeedColor");
@@ -108,6 +111,7 @@ public class ShopTests
         Assert.True(Play.Shown("endingImg") && Play.Shown("txt_endingHint"));
         Play.Run("upgrade.collectNum3", "upgrade.collectCk");
         Assert.Equal("spr_today[3]", Play.Sprite("today"));
+        Assert.True(Play.Shown("today"));
         Assert.True(Play.Shown("collections_btn[3]") && !Play.Shown("collections_btn[0]"));
         Play.Run("upgrade.endingRight", "upgrade.endingRight", "upgrade.endingLeft");
         Assert.Equal("spr_ending[1]", Game.Find("endingImg").GetComponent<UnityEngine.UI.Image>().sprite.name);
