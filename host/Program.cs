@@ -8,8 +8,9 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Plays Unity's part for the scripts: opens the first scene, runs frames at 60 a second, hands typed
-/// presses and taps to their handlers and prints what changed on screen. The camera sees x -8.9..8.9
-/// and y -5..5 (16:9, 10 units high): a tap reaches only an object in that view.
+/// presses and taps to their handlers and prints what changed on screen. A button that is off takes
+/// no press. The camera sees x -8.9..8.9 and y -5..5 (16:9, 10 units high): a tap reaches only an
+/// object in that view.
 /// </summary>
 public static class Game
 {
@@ -90,7 +91,14 @@ public static class Game
                 {
                     string[] parts = words[0].Split('.');
                     MonoBehaviour script = Script(parts[0]);
-                    script.GetType().GetMethod(parts[1], BindingFlags.Instance | BindingFlags.Public).Invoke(script, null);
+                    if (Scenes.buttons.TryGetValue(words[0], out string button) && !Find(button).GetComponent<Button>().interactable)
+                    {
+                        Console.WriteLine("button off: " + button);
+                    }
+                    else
+                    {
+                        script.GetType().GetMethod(parts[1], BindingFlags.Instance | BindingFlags.Public).Invoke(script, null);
+                    }
                 }
                 PlayerLoop.Frame();
             }

@@ -12,14 +12,20 @@ using Object = UnityEngine.Object;
 /// Builds a scene from src/Scenes/&lt;name&gt;.txt as the editor would: the scripts placed in it,
 /// their Inspector values, and one shared object for each engine-type field, named after the field.
 /// Lines: "scripts: A B", "hidden: a b", "off: a b" (buttons that start off),
-/// "at: a x,y b x,y" (starting places), "Script.field = value" (an array's length, its
-/// comma-separated numbers or names, or the object a field points at), "text = words" (a Text's
+/// "at: a x,y b x,y" (starting places), "click: button Script.method ..." (the handlers wired to a
+/// button, which a press reaches only while it is on), "Script.field = value" (an array's length,
+/// its comma-separated numbers or names, or the object a field points at), "text = words" (a Text's
 /// starting words).
 /// </summary>
 public static class Scenes
 {
+    /// <summary>The scene's button for each handler named on a "click:" line.</summary>
+    public static readonly Dictionary<string, string> buttons = new Dictionary<string, string>();
+
     public static void Build(string name)
     {
+        buttons.Clear();
+        string button = null;
         List<string> scripts = new List<string>();
         List<string> hidden = new List<string>();
         List<string> off = new List<string>();
@@ -47,6 +53,20 @@ public static class Scenes
             else if (line.StartsWith("at:"))
             {
                 places.AddRange(Words(line.Substring(3)));
+            }
+            else if (line.StartsWith("click:"))
+            {
+                foreach (string word in Words(line.Substring(6)))
+                {
+                    if (word.Contains('.'))
+                    {
+                        buttons[word] = button;
+                    }
+                    else
+                    {
+                        button = word;
+                    }
+                }
             }
             else if (line.Contains('='))
             {

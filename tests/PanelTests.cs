@@ -137,6 +137,9 @@ public class PanelTests
     {
         Play.Start();
         Assert.False(Play.Enabled("clockMemoBtn") || Play.Enabled("drawMemoBtn"));
+        Assert.Contains("button off: clockMemoBtn", Play.Run("Movebtn.showClockAllTxt"));
+        Assert.Equal("", Play.Text("memoName"));
+        Play.Start(("clock", 5), ("draw", 9));
         Assert.Equal("얼룩진 벽을 칠하고 꽃무늬 벽지를 붙였다.", Play.Text("memo5"));
         string[] memos = { "showBookAllTxt", "showWindowAllTxt", "showSeedAllTxt", "showLightAllTxt", "showWallAllTxt", "showClockAllTxt", "showPictureAllTxt" };
         string[] titles = { "책에 대하여", "창문에 대하여", "씨앗에 대하여", "전등에 대하여", "벽지에 대하여", "시계에 대하여", "그림에 대하여" };

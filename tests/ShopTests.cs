@@ -79,6 +79,9 @@ public class ShopTests
         Assert.Equal("510", Play.Text("rainNum"));
         Assert.Equal("11:59", Play.Text("txt_gudoc"));
         Assert.False(Play.Enabled("btn_gudoc"));
+        Play.Run("Movebtn.btnClose");
+        Assert.Contains("button off: btn_gudoc", Play.Run("Movebtn.gudocOpen"));
+        Assert.Equal(("55", "510"), (Play.Text("heartNum"), Play.Text("rainNum")));
     }
 
     [Fact]
