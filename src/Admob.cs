@@ -36,9 +36,13 @@ public class Admob : MonoBehaviour
                 this.interstitial.Show();
                 ads = 0;
                 PlayerPrefs.SetInt("ad", ads);
-                this.interstitial.Destroy();
             }
         }
+    }
+
+    void OnDestroy()
+    {
+        this.interstitial.Destroy();
     }
 
     private void EventAdClose(object sender, System.EventArgs args)

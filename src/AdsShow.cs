@@ -52,7 +52,7 @@ public class AdsShow : MonoBehaviour
         // If "Times" is missing, this old date makes the cooldown read as long expired.
         now = new System.DateTime(1980, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
         lastTimem = PlayerPrefs.GetString("Times", now.ToString());
-        DateTime lastDatem = DateTime.Parse(lastTimem);
+        DateTime lastDatem = DateTime.TryParse(lastTimem, out lastDatem) ? lastDatem : now;
         TimeSpan comparem = DateTime.Now - lastDatem;
 
         // ag is whole minutes left minus one, and agb is seconds left in the current minute. For

@@ -34,7 +34,7 @@ public class HeartPaper : MonoBehaviour
         nowPaper = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
         lastPaper = PlayerPrefs.GetString("savePaper", nowPaper.ToString());
 
-        lastDatePaper = System.DateTime.Parse(lastPaper);
+        lastDatePaper = System.DateTime.TryParse(lastPaper, out lastDatePaper) ? lastDatePaper : nowPaper;
         comparePaper = System.DateTime.Now - lastDatePaper;
         // hG turns negative once a full hour has passed since the last gift. Until then, mG shows
         // the minutes left, so 20 minutes elapsed displays 00:39.

@@ -16,7 +16,7 @@ public class Movebtn : MonoBehaviour
     public GameObject sleep,night,nightLight,sleepDiaryBtn,sleepDiaryImg,sleepRealImg;
     public GameObject helpImgBtn,helpShopBtn;
     /// <summary>
-    /// Each is 0 or 1. setActiveShopHelp flips ckShopHelp, while setActiveHelp only reads ckHelp.
+    /// Each is 0 or 1. setActiveShopHelp flips ckShopHelp and setActiveHelp flips ckHelp.
     /// </summary>
     int ckHelp,ckShopHelp;
     /// <summary>
@@ -112,7 +112,7 @@ public class Movebtn : MonoBehaviour
 
         lastTime = PlayerPrefs.GetString("sleepgo",now.ToString());
 
-        DateTime lastGoTime = DateTime.Parse(lastTime);
+        DateTime lastGoTime = DateTime.TryParse(lastTime, out lastGoTime) ? lastGoTime : now;
         TimeSpan timeDi = DateTime.Now - lastGoTime;
 
         // Sleep countdown of 5 hours 59 minutes. For example, 2 h 10 min elapsed gives ac = 3 and
@@ -196,7 +196,7 @@ public class Movebtn : MonoBehaviour
 
         lastTime = PlayerPrefs.GetString("sleepgo", now.ToString());
 
-        DateTime lastGoTime = DateTime.Parse(lastTime);
+        DateTime lastGoTime = DateTime.TryParse(lastTime, out lastGoTime) ? lastGoTime : now;
         TimeSpan timeDi = System.DateTime.Now - lastGoTime;
 
         ac = (int)(timeDi.TotalHours);
@@ -226,7 +226,7 @@ public class Movebtn : MonoBehaviour
 
         lastTime = PlayerPrefs.GetString("outtime", now.ToString());
 
-        DateTime lastGoOutTime = DateTime.Parse(lastTime);
+        DateTime lastGoOutTime = DateTime.TryParse(lastTime, out lastGoOutTime) ? lastGoOutTime : now;
         TimeSpan timeDic = System.DateTime.Now - lastGoOutTime;
 
         // Outing cooldown of 14 minutes 59 seconds. For example, 3 min 20 s elapsed gives ac = 11
@@ -340,6 +340,7 @@ public class Movebtn : MonoBehaviour
             upgrades.SetActive(true);
             option.SetActive(false);
             info.SetActive(false);
+            gudoc.SetActive(false);
             tvads.SetActive(false);
             memoImg.SetActive(false);
             btn_goOut.SetActive(false);
@@ -458,9 +459,11 @@ public class Movebtn : MonoBehaviour
 
         if (ckHelp == 0) {
             helpImgBtn.SetActive(true);
+            ckHelp = 1;
         }
         else if(ckHelp == 1) {
             helpImgBtn.SetActive(false);
+            ckHelp = 0;
         }
 
     }
@@ -858,6 +861,7 @@ public class Movebtn : MonoBehaviour
             nightStar.SetActive(false);
             PlayerPrefs.SetInt("lightck",1);
         }
+        ckLight = PlayerPrefs.GetInt("lightck", 0);
     }
     public void openSwitchInfo() {
         switchbtn.SetActive(true);
@@ -971,6 +975,7 @@ public class Movebtn : MonoBehaviour
             PlayerPrefs.SetInt("one", 1000);
         }
         helpImgBtn.SetActive(false);
+        ckHelp = 0;
         btn_helps[2].SetActive(false);
         btn_helps[0].SetActive(false);
         btn_helps[1].SetActive(true);

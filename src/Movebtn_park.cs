@@ -90,6 +90,7 @@ public class Movebtn_park : MonoBehaviour {
             upOp = 0;
             opOp = 0;
             infoOp = 0;
+            pShopOp = 0;
         }
     }
 

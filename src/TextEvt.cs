@@ -1928,13 +1928,13 @@ public class TextEvt : MonoBehaviour
                 upgrade.rain -= temp;
                 temp = PlayerPrefs.GetInt("seed", 0);
                 PlayerPrefs.SetInt("seed", temp + 1);
-                // Rain and a timestamp are saved at purchase, and like gains 4 directly in
-                // PlayerPrefs. The static like picks this up on the next Start or is overwritten
-                // by the next talk.
+                // Rain and a timestamp are saved at purchase, and like gains 4 both in PlayerPrefs
+                // and in the static like, so the next talk counts on from it.
                 PlayerPrefs.SetInt("rain", upgrade.rain);
                 PlayerPrefs.SetString("saveSeed", System.DateTime.Now.ToString());
                 seedTxt.SetActive(false);
-                PlayerPrefs.SetInt("like", PlayerPrefs.GetInt("like", 0) + 4);
+                like = PlayerPrefs.GetInt("like", 0) + 4;
+                PlayerPrefs.SetInt("like", like);
                 setActiveTrue();
                 textActiveFalse();
                 seedTxt.SetActive(false);

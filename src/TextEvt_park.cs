@@ -114,13 +114,14 @@ public class TextEvt_park : MonoBehaviour {
 	private int goldEatOne;
 
 	/// <summary>
-	/// Reads saved hearts and affection, then loads the three dialogue files; each line of a file
-	/// becomes one entry, with fields split on '/'.
+	/// Reads saved hearts, affection and farewell style, then loads the three dialogue files; each
+	/// line of a file becomes one entry, with fields split on '/'.
 	/// </summary>
 	void Start () {
 		upgrade.heart = PlayerPrefs.GetInt ("coin", 0);
 		txt_likeLv.gameObject.SetActive (true);
 		like = PlayerPrefs.GetInt ("like", 0);
+		endck = PlayerPrefs.GetInt ("endck", 1);
 		txtFile = Resources.Load("talkOut") as TextAsset;
 		txtlist = txtFile.text.Split (new char[]{'\n'});
 
@@ -583,9 +584,9 @@ public class TextEvt_park : MonoBehaviour {
 			upgrade.heart -= 50;
 			PlayerPrefs.SetInt ("coin", upgrade.heart);
 			PlayerPrefs.SetInt ("dalgona", PlayerPrefs.GetInt ("dalgona", 0) + 1);
-			TextEvt.like = PlayerPrefs.GetInt ("like", 0);
-			TextEvt.like += 10;
-			PlayerPrefs.SetInt ("like", TextEvt.like);
+			like = PlayerPrefs.GetInt ("like", 0);
+			like += 10;
+			PlayerPrefs.SetInt ("like", like);
 			charNomlMotion.gameObject.SetActive(false);
 			charEatMotion.gameObject.SetActive(true);
 			goldTalkImg.SetActive (false);

@@ -22,8 +22,7 @@ public class silhouetteMove : MonoBehaviour {
 		turn = 0;
 		turn2 = 0;
 		speed_num = 0.005f;
-		// The first figure starts with sprite 0 to 2 and the second with sprite 3 to 5. After
-		// wrapping, they pick from 0 to 1 and 2 to 3 only.
+		// The first figure takes sprite 0 to 2 and the second sprite 3 to 5, also after wrapping.
 		rnd = Random.Range (0, 3);
 		silhouette1.GetComponent<SpriteRenderer>().sprite = spr_silhouette[rnd];
 
@@ -58,7 +57,7 @@ public class silhouetteMove : MonoBehaviour {
 		// way and wraps from -11 to 11.
 		if (moveX > 11f) {
 			moveX = (-11f);
-			rnd = Random.Range (0, 2);
+			rnd = Random.Range (0, 3);
 			silhouette1.GetComponent<SpriteRenderer>().sprite = spr_silhouette[rnd];
 		}
 		silhouette1.transform.position = new Vector2 (moveX, moveY);
@@ -78,7 +77,7 @@ public class silhouetteMove : MonoBehaviour {
 		moveX2 = silhouette2.transform.position.x - 0.016f;
 		if (moveX2 < -11f) {
 			moveX2 = (11f);
-			rnd = Random.Range (2, 4);
+			rnd = Random.Range (3, 6);
 			silhouette2.GetComponent<SpriteRenderer>().sprite = spr_silhouette[rnd];
 		}
 		silhouette2.transform.position = new Vector2 (moveX2, moveY2);

@@ -552,7 +552,7 @@ public class upgrade : MonoBehaviour
 
         DateTime dateNdTime = DateTime.Now;
         string TimePlayed = PlayerPrefs.GetString("Time", dateNdTime.ToString());
-        DateTime savedTime = DateTime.Parse(TimePlayed);
+        DateTime savedTime = DateTime.TryParse(TimePlayed, out savedTime) ? savedTime : dateNdTime;
         TimeSpan elapsedTimeNd = DateTime.Now - savedTime;
         ag = (int)elapsedTimeNd.TotalMinutes;
 
@@ -602,7 +602,8 @@ public class upgrade : MonoBehaviour
         PlayerPrefs.SetInt("rain", rain);
         rainNum.text = rain.ToString();
         // The start time is saved as now, so the next launch counts only from here. It is written
-        // with ToString and read back with DateTime.Parse, both using the current culture.
+        // with ToString in the current culture; a time that no longer reads, after the language
+        // changed, counts as now. The saved timers read such a time as their unsaved default.
         PlayerPrefs.SetString("Time", dateNdTime.ToString());
 
         PlayerPrefs.Save();
@@ -698,7 +699,7 @@ public class upgrade : MonoBehaviour
         //현재 가보려하는 시간
         nowGudog = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
         lastGudog = PlayerPrefs.GetString("saveGudoc", nowGudog.ToString());
-        lastDateGudog = DateTime.Parse(lastGudog);
+        lastDateGudog = DateTime.TryParse(lastGudog, out lastDateGudog) ? lastDateGudog : nowGudog;
         compareGudog = DateTime.Now - lastDateGudog;//지난 시간
         // This is a 12-hour countdown. hG = 11 - whole hours elapsed, and mG = 59 - minutes into
         // the current hour. For example, 2h15m elapsed shows 09:44. The timer is ready once 12
@@ -725,7 +726,7 @@ public class upgrade : MonoBehaviour
         //--------------씨앗
         nowGudog = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
         lastGudog = PlayerPrefs.GetString("saveSeed", nowGudog.ToString());
-        lastDateGudog = DateTime.Parse(lastGudog);
+        lastDateGudog = DateTime.TryParse(lastGudog, out lastDateGudog) ? lastDateGudog : nowGudog;
         compareGudog = DateTime.Now - lastDateGudog;//지난 시간
         hG = (int)compareGudog.TotalHours;
         mG = (int)compareGudog.TotalMinutes;
@@ -770,7 +771,7 @@ public class upgrade : MonoBehaviour
         //------------------------
         now = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
         lastTime = PlayerPrefs.GetString("SaveLastTime", now.ToString());
-        DateTime lastTemp = DateTime.Parse(lastTime);
+        DateTime lastTemp = DateTime.TryParse(lastTime, out lastTemp) ? lastTemp : now;
         // This is the talk recharge. ac = 4 - whole minutes and acb = 59 - seconds into the
         // current minute, so one charge comes after 5 minutes.
         TimeSpan compareTemp = DateTime.Now - lastTemp;
@@ -792,11 +793,11 @@ public class upgrade : MonoBehaviour
         {
             if (ac < 0)
             {
-                // Each +4 on ac is one charge. For example, 11 minutes gives ac -7, then -3, then
-                // 1, which is two charges. Saving now restarts the countdown from this frame.
+                // Each +5 on ac is one charge of 5 minutes. For example, 11 minutes gives ac -7,
+                // then -2, then 3, which is two charges. Saving now restarts the countdown.
                 while (ac < 0)
                 {
-                    ac = ac + 4;
+                    ac = ac + 5;
                     acb = acb + 59;
                     talk++;
                 }

@@ -246,32 +246,34 @@ public class upgrade_city : MonoBehaviour
 		now = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 		lastTime = PlayerPrefs.GetString("SaveLastTime", now.ToString());
 		
-		DateTime loadTime = DateTime.Parse(lastTime);
+		DateTime loadTime = DateTime.TryParse(lastTime, out loadTime) ? loadTime : now;
 		TimeSpan hi1 = DateTime.Now - loadTime;
 		
-		// Refill timer: one talk every 4 minutes. ac becomes minutes left and acb seconds left in
+		// Refill timer: one talk every 5 minutes. ac becomes minutes left and acb seconds left in
 		// the current minute. With 2 min 10 s elapsed, ac = 2 and acb = 49, shown as 02:49.
 		ac = (int)hi1.TotalMinutes;
 		acb = (int)hi1.TotalSeconds;
 		acb = acb - (acb / 60 * 60);
 		acb = 59 - acb;
 		ac = 4 - ac;
-		// Above the cap of 5 the value is clamped for display only; this branch does not save it.
+		// Above the cap of 5 the value is clamped and saved, and the countdown starts again.
 		if (talk > 5)
 		{
 			talkTime.text = "00:00";
 			talk = 5;
 			talkNum.text = talk.ToString();
+			PlayerPrefs.SetInt("talk", talk);
+			PlayerPrefs.SetString("SaveLastTime", DateTime.Now.ToString());
 		}
 		else
 		{
 			if (ac < 0)
 			{
-				// Each pass credits one talk per 4 minutes overdue. With 9 minutes elapsed ac
-				// starts at -5, two passes give ac = 3 and talk + 2.
+				// Each pass credits one talk per 5 minutes. With 9 minutes elapsed ac starts at
+				// -5, one pass gives ac = 0 and talk + 1.
 				while (ac < 0)
 				{
-					ac += 4;
+					ac += 5;
 					acb += 59;
 					talk++;
 				}

@@ -163,6 +163,8 @@ public class PanelTests
         Play.Run("Movebtn.switchLight");
         Assert.True(!Play.Shown("nightStar") && !Play.Shown("nightLight"));
         Assert.Equal("switchImgs[0]", Game.Find("switchImg").GetComponent<UnityEngine.UI.Image>().sprite.name);
+        Play.Run("Movebtn.sleepGo");
+        Assert.True(Play.Shown("night") && !Play.Shown("nightStar") && !Play.Shown("nightLight"));
         Play.Run("Movebtn.switchLight");
         Assert.True(Play.Shown("nightStar") && Play.Shown("nightLight"));
         Play.Run("Movebtn.sleepTrueFalse", "Movebtn.deskTrueFalse", "Movebtn.frameTrueFalse");

@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -53,6 +55,26 @@ public class ShopTests
             Assert.Equal(warning, Play.Text("warningTxt"));
             Play.Run("upgrade.closeWarning");
             Assert.False(Play.Shown("warningBtn"));
+        }
+    }
+
+    [Fact]
+    public void TimesSavedBeforeTheLanguageChangedStillLetTheRoomStart()
+    {
+        CultureInfo language = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("ko-KR");
+            Play.Start(("rain", 100), ("Time", Play.Ago(90)));
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            Play.Restart();
+            Assert.DoesNotContain("error:", Play.output.ToString());
+            Assert.Equal("550", Play.Text("rainNum"));
+            Assert.True(DateTime.TryParse(PlayerPrefs.GetString("Time"), out DateTime _));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = language;
         }
     }
 
@@ -164,5 +186,7 @@ public class ShopTests
         Assert.Equal(21, Play.Saved("ad"));
         Assert.Contains("ad: full screen", Play.Run("Admob.OnClickAdmobFullAds"));
         Assert.Equal(0, Play.Saved("ad"));
+        Play.Run("Admob.OnClickAdmobFullAds");
+        Assert.Equal(1, Play.Saved("ad"));
     }
 }
