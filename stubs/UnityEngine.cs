@@ -356,7 +356,8 @@ namespace UnityEngine
 
     /// <summary>
     /// Stand-in only: the loop the engine runs. Start once, then Update every frame, on the behaviours
-    /// of active objects; coroutines stepped after them; a scene load at the end of the frame.
+    /// of active objects; coroutines stepped after them; a scene load at the end of the frame, after
+    /// OnDestroy on the old scene's behaviours.
     /// </summary>
     public static class PlayerLoop
     {
@@ -382,6 +383,10 @@ namespace UnityEngine
         public static void Load(string name)
         {
             pendingScene = null;
+            foreach (MonoBehaviour behaviour in Behaviours())
+            {
+                Call(behaviour, "OnDestroy");
+            }
             objects.Clear();
             scene = name;
             sceneBuilder(name);
