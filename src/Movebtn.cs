@@ -413,7 +413,8 @@ public class Movebtn : MonoBehaviour
             gudocOp = 1;
 
             // Runs on every open from the closed state. Each open adds 50 hearts and 500 water and
-            // restamps saveGudoc.
+            // restamps saveGudoc; upgrade.Update then keeps btn_gudoc off for 12 hours from that
+            // stamp, so the gift pays once a countdown.
             AdsShow.adKind = 1;
             PlayerPrefs.SetString("saveGudoc", System.DateTime.Now.ToString());
             // The "coin" key stores the heart balance.
