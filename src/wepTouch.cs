@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class wepTouch : MonoBehaviour {
-	int a;
+	int touched;
 	int coin;
 	public AudioSource se_touch;
 	public AudioClip sp_touch;
@@ -16,7 +16,7 @@ public class wepTouch : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(a == 1){
+		if(touched == 1){
 			// Re-reads the saved totals before adding 3 coins and 25 rain, then saves them.
 			upgrade.heart = PlayerPrefs.GetInt("coin",0);
 			upgrade.rain = PlayerPrefs.GetInt("rain",0);
@@ -27,10 +27,9 @@ public class wepTouch : MonoBehaviour {
 			if(PlayerPrefs.GetInt("soundmute",0)==0){
 				se_touch.Play();
 			}
-			wepMaker_park.wepShow=0;
 			// Setting wepShow to 0 makes wepMaker_park count the pickup and move it off-screen.
 			wepMaker_park.wepShow = 0;
-			a = 0;
+			touched = 0;
 		}
 	}
 
@@ -39,6 +38,6 @@ public class wepTouch : MonoBehaviour {
 	/// Only flags the tap. The next Update applies the reward.
 	/// </summary>
 	void OnMouseDown(){
-		a = 1;
+		touched = 1;
 	}
 }
