@@ -231,7 +231,7 @@ public class upgrade : MonoBehaviour
         }
 
         //디스플레이
-        float n = (float)Screen.height / (float)Screen.width;
+        float n = (float)Screen.height / Screen.width;
         if (n < 0.57f)//19.5:9
         {
             Screen.SetResolution(Screen.width, Screen.width / 16 * 9, true);
@@ -391,15 +391,12 @@ public class upgrade : MonoBehaviour
 
         // found counts how many of the nine keepsakes coll0 to coll8 are owned.
         int found = 0;
-        for (int da = 0; da < 9; da++)
+        for (int i = 0; i < 9; i++)
         {
-
-            string str2 = "coll" + da;
-            int t2 = PlayerPrefs.GetInt(str2, 0);
-            if (t2 == 1)
+            if (PlayerPrefs.GetInt("coll" + i, 0) == 1)
             {
-                collections[da].GetComponent<Image>().sprite = spr_today[da];
-                collections_choice[da].SetActive(true);
+                collections[i].GetComponent<Image>().sprite = spr_today[i];
+                collections_choice[i].SetActive(true);
                 found++;
             }
         }
@@ -424,12 +421,12 @@ public class upgrade : MonoBehaviour
 
         // An ondesk value of -1 means nothing is on the desk. Any other value indexes spr_today
         // and collections_btn, so it must be 0 to 8.
-        int tt = PlayerPrefs.GetInt("ondesk", -1);
-        if (tt != -1)
+        int onDesk = PlayerPrefs.GetInt("ondesk", -1);
+        if (onDesk != -1)
         {
             todayBtn.SetActive(true);
-            today.GetComponent<SpriteRenderer>().sprite = spr_today[tt];
-            collections_btn[tt].SetActive(true);
+            today.GetComponent<SpriteRenderer>().sprite = spr_today[onDesk];
+            collections_btn[onDesk].SetActive(true);
 
         }
 
@@ -615,15 +612,12 @@ public class upgrade : MonoBehaviour
         //일기 Outside에서 나온 경우임
         if (PlayerPrefs.GetInt("outsidestart", 0) == 1)
         {
-            for (int ea = 0; ea < 9; ea++)
+            for (int i = 0; i < 9; i++)
             {
-
-                string str2 = "coll" + ea;
-                int t2 = PlayerPrefs.GetInt(str2, 0);
-                if (t2 == 1)
+                if (PlayerPrefs.GetInt("coll" + i, 0) == 1)
                 {
-                    collections[ea].GetComponent<Image>().sprite = spr_today[ea];
-                    collections_choice[ea].SetActive(true);
+                    collections[i].GetComponent<Image>().sprite = spr_today[i];
+                    collections_choice[i].SetActive(true);
                 }
             }
             if (PlayerPrefs.GetInt("sleep", 0) >= 1)
@@ -719,8 +713,7 @@ public class upgrade : MonoBehaviour
         else
         {
             btn_gudoc.GetComponent<Button>().interactable = false;
-            string str = String.Format("{0:00}:", hG) + String.Format("{0:00}", mG);
-            txt_gudoc.text = str;
+            txt_gudoc.text = String.Format("{0:00}:", hG) + String.Format("{0:00}", mG);
         }
 
         //--------------씨앗
@@ -804,8 +797,7 @@ public class upgrade : MonoBehaviour
                 PlayerPrefs.SetString("SaveLastTime", System.DateTime.Now.ToString());
             }
 
-            string str = String.Format("{0:00}:", ac) + String.Format("{0:00}", acb);
-            talkTime.text = str;
+            talkTime.text = String.Format("{0:00}:", ac) + String.Format("{0:00}", acb);
             talkNum.text = talk.ToString();
 
             PlayerPrefs.SetInt("talk", talk);
@@ -831,14 +823,14 @@ public class upgrade : MonoBehaviour
 
         if (PlayerPrefs.GetInt("glass", 0) == 1)
         {
-            int y2 = PlayerPrefs.GetInt("water", 0);
+            int water = PlayerPrefs.GetInt("water", 0);
             // Glass sprite index: 0 when empty, 1 for 1 to 48, and 2 from 49 up.
-            if (y2 < 1)
+            if (water < 1)
             {
                 glassBtn.GetComponent<Image>().sprite = spr_glass[0];
 
             }
-            else if (y2 < 49)
+            else if (water < 49)
             {
                 glassBtn.GetComponent<Image>().sprite = spr_glass[1];
             }
@@ -852,11 +844,11 @@ public class upgrade : MonoBehaviour
             // depends on frame rate. The value is clamped to 49 before +1, so it tops out at 50.
             if (glassWater == 2000)
             {
-                if (y2 > 49)
+                if (water > 49)
                 {
-                    y2 = 49;                    
+                    water = 49;                    
                 }
-                PlayerPrefs.SetInt("water", y2 + 1);
+                PlayerPrefs.SetInt("water", water + 1);
                 glassWater = 0;
             }
             else
@@ -1424,9 +1416,9 @@ public class upgrade : MonoBehaviour
         }
 
         // ondesk must already hold 0 to 8, or the array reads fail.
-        int t3 = PlayerPrefs.GetInt("ondesk", -1);
-        today.GetComponent<SpriteRenderer>().sprite = spr_today[t3];
-        collections_btn[t3].SetActive(true);
+        int onDesk = PlayerPrefs.GetInt("ondesk", -1);
+        today.GetComponent<SpriteRenderer>().sprite = spr_today[onDesk];
+        collections_btn[onDesk].SetActive(true);
     }
     public void collectNum0()
     {
