@@ -64,23 +64,23 @@ public class upgrade_city : MonoBehaviour
 		// Bands on height/width pick a target ratio. The width is divided before multiplying, so
 		// 1280 wide gives 1280/16*9 = 720; a width not divisible by the divisor loses the
 		// remainder.
-		if ((float)Screen.height / (float)Screen.width < 0.57f)
+		if ((float)Screen.height / Screen.width < 0.57f)
 		{
 			Screen.SetResolution(Screen.width, Screen.width / 16 * 9, true);//2560:1440
 		}
-		else if ((float)Screen.height / (float)Screen.width >= 0.57f && (float)Screen.height / (float)Screen.width < 0.62f)
+		else if ((float)Screen.height / Screen.width >= 0.57f && (float)Screen.height / Screen.width < 0.62f)
 		{
 			Screen.SetResolution(Screen.width, Screen.width / 5 * 3, true);
 		}
-		else if ((float)Screen.height / (float)Screen.width >= 0.62f && (float)Screen.height / (float)Screen.width < 0.65f)
+		else if ((float)Screen.height / Screen.width >= 0.62f && (float)Screen.height / Screen.width < 0.65f)
 		{
 			Screen.SetResolution(Screen.width, Screen.width / 16 * 10, true);//1920:1200
 		}
-		else if ((float)Screen.height / (float)Screen.width >= 0.65f && (float)Screen.height / (float)Screen.width < 0.7f)
+		else if ((float)Screen.height / Screen.width >= 0.65f && (float)Screen.height / Screen.width < 0.7f)
 		{
 			Screen.SetResolution(Screen.width, Screen.width / 3 * 2, true);//1334:750 //1280:720
 		}
-		else if ((float)Screen.height / (float)Screen.width >= 0.7f)
+		else if ((float)Screen.height / Screen.width >= 0.7f)
 		{
 			Screen.SetResolution(Screen.width, Screen.width / 4 * 3, true);
 		}
@@ -247,12 +247,12 @@ public class upgrade_city : MonoBehaviour
 		lastTime = PlayerPrefs.GetString("SaveLastTime", now.ToString());
 		
 		DateTime loadTime = DateTime.TryParse(lastTime, out loadTime) ? loadTime : now;
-		TimeSpan hi1 = DateTime.Now - loadTime;
+		TimeSpan elapsed = DateTime.Now - loadTime;
 		
 		// Refill timer: one talk every 5 minutes. ac becomes minutes left and acb seconds left in
 		// the current minute. With 2 min 10 s elapsed, ac = 2 and acb = 49, shown as 02:49.
-		ac = (int)hi1.TotalMinutes;
-		acb = (int)hi1.TotalSeconds;
+		ac = (int)elapsed.TotalMinutes;
+		acb = (int)elapsed.TotalSeconds;
 		acb = acb - (acb / 60 * 60);
 		acb = 59 - acb;
 		ac = 4 - ac;
@@ -287,8 +287,7 @@ public class upgrade_city : MonoBehaviour
 			}
 			// acb can pass 59 after the loop adds 59 per pass, so the seconds field is not bounded
 			// to two digits.
-			string timer = "" + string.Format("{0:00}:", ac) + string.Format("{0:00}", acb);
-			talkTime.text = timer;
+			talkTime.text = string.Format("{0:00}:", ac) + string.Format("{0:00}", acb);
 			talkNum.text = talk.ToString();
 			PlayerPrefs.SetInt("talk", talk);
 			// At the cap the countdown is hidden as 00:00.
