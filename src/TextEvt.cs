@@ -945,10 +945,8 @@ public class TextEvt : MonoBehaviour
                     // Button 1 takes exactly the 3 characters after the first "y" in btnStr, and
                     // button 2 takes everything after the first "n". The answer texts must fit
                     // that, or Substring throws.
-                    string strTrim = btnStr.Substring(btnStr.IndexOf("y") + 1, 3);
-                    btnTxt1.text = strTrim;
-                    string strTrim2 = btnStr.Substring(btnStr.IndexOf("n") + 1);
-                    btnTxt2.text = strTrim2;
+                    btnTxt1.text = btnStr.Substring(btnStr.IndexOf("y") + 1, 3);
+                    btnTxt2.text = btnStr.Substring(btnStr.IndexOf("n") + 1);
                 }
                 else
                 {
@@ -999,8 +997,7 @@ public class TextEvt : MonoBehaviour
     /// </summary>
     public void ShowTalkText()
     {
-        int x = PlayerPrefs.GetInt("changeT", 0);
-        switch (x)
+        switch (PlayerPrefs.GetInt("changeT", 0))
         {
             case 0: SetTalkA(); break;
             case 1: SetTalkB(); break;
@@ -1269,7 +1266,7 @@ public class TextEvt : MonoBehaviour
 
         // The counter cycles 0..8 and exists only to gate the coroutine. The window text comes
         // from the saved "window" level, not from this counter.
-        if (iwiNum == 9)
+        if (iwiNum == iwiLineNum)
         {
             iwiNum = 0;
         }
@@ -1293,7 +1290,7 @@ public class TextEvt : MonoBehaviour
         itemCK = 2;
         ibTalkStr = " "; // Null값 공백 초기화
 
-        if (ibNum == 10)
+        if (ibNum == ibLineNum)
         {
             ibNum = 0;
         }
@@ -1388,7 +1385,7 @@ public class TextEvt : MonoBehaviour
         itTalkStr = " "; // Null값 공백 초기화
         // itNum indexes the in-memory shuffled turtle order, 0..3. The reset at 4 comes first, so
         // the else branch that clears itCk is not reached from 4.
-        if (itNum == 4)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1411,7 +1408,7 @@ public class TextEvt : MonoBehaviour
         textActiveTrueF();
         itemCK = 5;
         iwaTalkStr = " "; // Null값 공백 초기화
-        if (iwaNum == 3)
+        if (iwaNum == iwaLineNum)
         {
             iwaNum = 0;
 
@@ -1439,7 +1436,7 @@ public class TextEvt : MonoBehaviour
             itemCK = 6;
             iseTalkStr = " "; // Null값 공백 초기화
             // iseNum cycles 0..8, so every tap starts the coroutine.
-            if (iseNum == 9)
+            if (iseNum == iseLineNum)
             {
                 iseNum = 0;
             }

@@ -327,9 +327,9 @@ public class TextEvt_city : MonoBehaviour
                 jArr = Enumerable.Range(0, lineNum).ToArray();
                 for (int i = 0; i < lineNum; i++)
                 {
-                    int numzz = Random.Range(0, lineNum);
-                    int temp = jArr[numzz];
-                    jArr[numzz] = jArr[i];
+                    int r = Random.Range(0, lineNum);
+                    int temp = jArr[r];
+                    jArr[r] = jArr[i];
                     jArr[i] = temp;
                 }
                 // The order is saved as strNor0 to strNor99, so a cycle continues in the same
@@ -349,9 +349,9 @@ public class TextEvt_city : MonoBehaviour
             itJArr = Enumerable.Range(0, itLineNum).ToArray();
             for (int i = 0; i < itLineNum; i++)
             {
-                int numzz = Random.Range(0, itLineNum);
-                int temp = itJArr[numzz];
-                itJArr[numzz] = itJArr[i];
+                int r = Random.Range(0, itLineNum);
+                int temp = itJArr[r];
+                itJArr[r] = itJArr[i];
                 itJArr[i] = temp;
             }
             itCk = 1;
@@ -432,11 +432,9 @@ public class TextEvt_city : MonoBehaviour
                     // on only the labels are refreshed and typing stops.
                     if (talkStr.Contains("y"))
                     {
-                        string str = btnStr.Substring(btnStr.IndexOf("y") + 1, 3);
-                        btnTxt1.text = str;
+                        btnTxt1.text = btnStr.Substring(btnStr.IndexOf("y") + 1, 3);
 
-                        string str2 = btnStr.Substring(btnStr.IndexOf("n") + 1);
-                        btnTxt2.text = str2;
+                        btnTxt2.text = btnStr.Substring(btnStr.IndexOf("n") + 1);
                     }
                     else
                     {
@@ -1014,7 +1012,7 @@ public class TextEvt_city : MonoBehaviour
         itTalkStr = " ";
         // itNum wraps at 10 before use, so the else branch that clears itCk never runs. The item
         // order is drawn only once per run.
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1039,7 +1037,7 @@ public class TextEvt_city : MonoBehaviour
         exitTalk = 1;
         textActiveTrueF();
         itTalkStr = " ";
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1062,7 +1060,7 @@ public class TextEvt_city : MonoBehaviour
         exitTalk = 1;
         textActiveTrueF();
         itTalkStr = " ";
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1085,7 +1083,7 @@ public class TextEvt_city : MonoBehaviour
         exitTalk = 1;
         textActiveTrueF();
         itTalkStr = " ";
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1108,7 +1106,7 @@ public class TextEvt_city : MonoBehaviour
         exitTalk = 1;
         textActiveTrueF();
         itTalkStr = " ";
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1132,7 +1130,7 @@ public class TextEvt_city : MonoBehaviour
         exitTalk = 1;
         textActiveTrueF();
         itTalkStr = " ";
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1155,7 +1153,7 @@ public class TextEvt_city : MonoBehaviour
         exitTalk = 1;
         textActiveTrueF();
         itTalkStr = " ";
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1178,7 +1176,7 @@ public class TextEvt_city : MonoBehaviour
         exitTalk = 1;
         textActiveTrueF();
         itTalkStr = " ";
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1201,7 +1199,7 @@ public class TextEvt_city : MonoBehaviour
         exitTalk = 1;
         textActiveTrueF();
         itTalkStr = " ";
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1224,7 +1222,7 @@ public class TextEvt_city : MonoBehaviour
         exitTalk = 1;
         textActiveTrueF();
         itTalkStr = " ";
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1247,7 +1245,7 @@ public class TextEvt_city : MonoBehaviour
         exitTalk = 1;
         textActiveTrueF();
         itTalkStr = " ";
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }
@@ -1270,7 +1268,7 @@ public class TextEvt_city : MonoBehaviour
         exitTalk = 1;
         textActiveTrueF();
         itTalkStr = " ";
-        if (itNum == 10)
+        if (itNum == itLineNum)
         {
             itNum = 0;
         }

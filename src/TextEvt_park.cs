@@ -276,10 +276,8 @@ public class TextEvt_park : MonoBehaviour {
 				if (talkStr.Contains ("y")) {
 					// The first label is always the three characters after the first 'y'; the
 					// second label runs from after the first 'n' to the end.
-					string bStr = btnStr.Substring (btnStr.IndexOf ("y") + 1, 3);
-					btnTxt1.text = bStr;
-					string bStr2 = btnStr.Substring (btnStr.IndexOf ("n") + 1);
-					btnTxt2.text = bStr2;
+					btnTxt1.text = btnStr.Substring (btnStr.IndexOf ("y") + 1, 3);
+					btnTxt2.text = btnStr.Substring (btnStr.IndexOf ("n") + 1);
 				} else {
 					talkTxt.text = talkStr;
 					yield return new WaitForSeconds (0.04f);
