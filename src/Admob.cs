@@ -12,8 +12,7 @@ public class Admob : MonoBehaviour
     {
         if (this.interstitial == null)
         {
-            AdRequest.Builder request1 = new AdRequest.Builder();
-            requestFront = request1.Build();
+            requestFront = new AdRequest.Builder().Build();
             this.interstitial = new InterstitialAd("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
 
             this.interstitial.AdClosed += EventAdClose;

@@ -5,7 +5,7 @@ using System;
 public class AdsShow : MonoBehaviour
 {
     public Button _BtnUnityAds;
-    int timetest;
+    int timeSeeded;
     public GameObject tvImg;
     public Animator tvAni;
     private ShowOptions _ShowOpt = new ShowOptions();
@@ -42,8 +42,8 @@ public class AdsShow : MonoBehaviour
     {
         // Key "nums" marks the first run: the cooldown start is seeded once with the current time,
         // so the first video waits the full five minutes.
-        timetest = PlayerPrefs.GetInt("nums", 0);
-        if (timetest == 0)
+        timeSeeded = PlayerPrefs.GetInt("nums", 0);
+        if (timeSeeded == 0)
         {
             lastDateTimenow = System.DateTime.Now;
             PlayerPrefs.SetString("Times", lastDateTimenow.ToString());

@@ -13,15 +13,11 @@ public class ReAdsShow : MonoBehaviour
 
     void Start()
     {
-        string gameId = null;
-        gameId = androidGameId;
-        
-
         // Initializes only where ads are supported and not yet initialized, using the game ID set
         // in the Inspector.
         if (Advertisement.isSupported && !Advertisement.isInitialized)
         {
-            Advertisement.Initialize(gameId, testMode);
+            Advertisement.Initialize(androidGameId, testMode);
         }
     }
 }
